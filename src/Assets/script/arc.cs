@@ -1,0 +1,64 @@
+using UnityEngine;
+
+
+public class arc : MonoBehaviour {
+	
+	
+	public GameObject Playerobj;
+	public GameObject arc1;
+	public GameObject door1;
+	
+	
+	void Start(){
+		Playerobj = GameObject.FindGameObjectWithTag("Player");		
+		
+		arc1 = GameObject.FindGameObjectWithTag("arc");
+		
+	}
+	void OnTriggerStay(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			datas newdatas = Playerobj.GetComponent<datas>();
+			
+			newdatas.bd = 1;
+			
+			if(newdatas.bd == 1 && Input.GetKey(KeyCode.Space))
+			{
+				
+			MeshRenderer mr = arc1.GetComponent<MeshRenderer>();
+			
+				mr.renderer.enabled = true ;
+				
+				
+				MeshRenderer mr2 = door1.GetComponent<MeshRenderer>();
+			
+				mr2.renderer.enabled = false ;
+			}
+		
+		}
+		
+		
+	
+	}
+	
+	void OnTriggerExit(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			datas newdatas = Playerobj.GetComponent<datas>();
+			
+			newdatas.bd = 0;
+			
+			MeshRenderer mr = arc1.GetComponent<MeshRenderer>();
+			
+				mr.renderer.enabled = false ;
+		}
+	}
+	
+	
+}

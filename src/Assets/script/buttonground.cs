@@ -1,0 +1,46 @@
+using UnityEngine;
+
+
+public class buttonground : MonoBehaviour {
+	
+	
+	public GameObject Playerobj;
+	
+	public GameObject ground1;
+	
+	void Start(){
+		Playerobj = GameObject.FindGameObjectWithTag("Player");		
+		
+	}
+	void OnTriggerStay(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			
+		
+			MeshRenderer mr = ground1.GetComponent<MeshRenderer>();
+			
+				mr.renderer.enabled = false ;
+		
+		}
+		
+		
+	
+	}
+	
+	void OnTriggerExit(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			datas newdatas = Playerobj.GetComponent<datas>();
+			
+			newdatas.kd = 0;
+		}
+	}
+	
+	
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+
+
+public class opendoorfight : MonoBehaviour {   
+   
+	public GameObject Playerobj;
+	public GameObject door1;	
+	
+	void Start(){
+		Playerobj = GameObject.FindGameObjectWithTag("Player");		
+		
+	}
+	void OnTriggerStay(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			datas newdatas = Playerobj.GetComponent<datas>();
+			
+			newdatas.ld = 1;
+			
+			if(newdatas.ld == 1 && Input.GetKey(KeyCode.C))
+			{
+				
+			
+				MeshRenderer mr = door1.GetComponent<MeshRenderer>();
+			
+				mr.renderer.enabled = false ;
+			}
+		
+		}
+		
+		
+	
+	}
+	
+	void OnTriggerExit(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			datas newdatas = Playerobj.GetComponent<datas>();
+			
+			newdatas.ld = 0;
+		}
+	}
+	
+	
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+
+
+public class opendoorkey : MonoBehaviour {
+
+	
+	
+	public GameObject Playerobj;
+	public GameObject door1;	
+	
+	void Start(){
+		Playerobj = GameObject.FindGameObjectWithTag("Player");		
+		
+	}
+	void OnTriggerStay(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			datas newdatas = Playerobj.GetComponent<datas>();
+			
+			newdatas.kd = 1;
+			
+			if(newdatas.kd == 1 && Input.GetKey(KeyCode.K))
+			{
+				
+			
+				MeshRenderer mr = door1.GetComponent<MeshRenderer>();
+			
+				mr.renderer.enabled = false ;
+			}
+		
+		}
+		
+		
+	
+	}
+	
+	void OnTriggerExit(Collider other)
+	{
+		
+		if(other.tag == "Player")
+			
+		{
+			datas newdatas = Playerobj.GetComponent<datas>();
+			
+			newdatas.kd = 0;
+		}
+	}
+	
+}
