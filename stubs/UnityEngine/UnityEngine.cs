@@ -1,5 +1,5 @@
-// Stands in for the Unity engine, which is a host and is not rebuilt: only the members that the scripts
-// under src/Assets call, and Engine, the host's part (the scene, the frame, the keys held).
+// Stands in for the Unity engine: only the members that the scripts under src/Assets call,
+// and Engine, the host's part (the scene, the frame, the keys held).
 using System.Collections;
 using System.Reflection;
 
@@ -34,7 +34,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public List<Component> components = new List<Component>();
+		public List<Component> components = new();
 
 		public GameObject(string name)
 		{
@@ -124,12 +124,7 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 
-		public Vector3(float x, float y, float z)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
+		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 up => new Vector3(0, 1, 0);
@@ -144,15 +139,7 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 
-		public Quaternion(float x, float y, float z, float w)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-			this.w = w;
-		}
-
-		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+		public static Quaternion identity => new Quaternion { w = 1 };
 	}
 
 	public enum KeyCode { LeftArrow, RightArrow, UpArrow, DownArrow, Space, B, C, K }
@@ -173,15 +160,12 @@ namespace UnityEngine
 	{
 		public float seconds;
 
-		public WaitForSeconds(float seconds)
-		{
-			this.seconds = seconds;
-		}
+		public WaitForSeconds(float seconds) => this.seconds = seconds;
 	}
 
 	public static class Input
 	{
-		public static HashSet<KeyCode> held = new HashSet<KeyCode>();
+		public static HashSet<KeyCode> held = new();
 
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 	}
@@ -198,11 +182,11 @@ namespace UnityEngine
 
 	public static class Engine
 	{
-		public static List<GameObject> scene = new List<GameObject>();
-		public static Dictionary<GameObject, float> dying = new Dictionary<GameObject, float>();
+		public static List<GameObject> scene = new();
+		public static Dictionary<GameObject, float> dying = new();
 		public static float time;
-		static HashSet<Component> started = new HashSet<Component>();
-		static List<(MonoBehaviour owner, IEnumerator routine, float wake)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+		static HashSet<Component> started = new();
+		static List<(MonoBehaviour owner, IEnumerator routine, float wake)> routines = new();
 
 		public static void Play(float dt)
 		{
