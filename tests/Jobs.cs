@@ -127,6 +127,25 @@ public class Jobs
 	}
 
 	[Fact]
+	public void MotorStopsJustPastMaxDistanceAndTurnsWithItsObject()
+	{
+		Engine.scene.Clear();
+		var limited = new GameObject("limited").AddComponent<motor>();
+		limited.direction = Vector3.right;
+		limited.speed = 2;
+		limited.maxDistance = 1;
+		var turned = new GameObject("turned").AddComponent<motor>();
+		turned.direction = Vector3.right;
+		turned.speed = 2;
+		turned.useLocalDirection = true;
+		turned.transform.rotation = new Quaternion { z = 0.70710677f, w = 0.70710677f };
+		for (int i = 0; i < 6; i++)
+			Engine.Play(Level.dt);
+		Assert.Equal(1.5f, limited.transform.position.x);
+		Assert.Equal(3, turned.transform.position.y, 3);
+	}
+
+	[Fact]
 	public void PushMovesALooseBlockSidewaysOnly()
 	{
 		var block = Get("block").GetComponent<Rigidbody>();

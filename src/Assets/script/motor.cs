@@ -17,6 +17,12 @@ public class motor : MonoBehaviour {
 	
 	void Update () {
 		
+		if (maxDistance !=  -1 && distance > maxDistance)
+
+		{
+		return ;
+		}
+		
 		if (useLocalDirection)
 		{
 			transform.position += transform.TransformDirection(direction) * speed * Time.deltaTime;
@@ -28,12 +34,6 @@ public class motor : MonoBehaviour {
 		}
 		
 		distance += Mathf.Abs(speed) * Time.deltaTime;
-		
-		if (maxDistance !=  -1 && distance > maxDistance)
-
-		{
-		return ;
-		}
 	
 	}
 	
