@@ -111,7 +111,7 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public Rigidbody attachedRigidbody => gameObject.GetComponent<Rigidbody>();
+		public Rigidbody attachedRigidbody => rigidbody;
 	}
 
 	public class ControllerColliderHit
