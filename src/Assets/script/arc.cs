@@ -21,11 +21,11 @@ public class arc : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.bd = 1;
+			playerdatas.bd = 1;
 			
-			if(newdatas.bd == 1 && Input.GetKey(KeyCode.Space))
+			if(playerdatas.bd == 1 && Input.GetKey(KeyCode.Space))
 			{
 				
 			MeshRenderer mr = arc1.GetComponent<MeshRenderer>();
@@ -50,9 +50,9 @@ public class arc : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.bd = 0;
+			playerdatas.bd = 0;
 			
 			MeshRenderer mr = arc1.GetComponent<MeshRenderer>();
 			

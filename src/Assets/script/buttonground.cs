@@ -36,9 +36,9 @@ public class buttonground : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.kd = 0;
+			playerdatas.kd = 0;
 		}
 	}
 	

@@ -19,11 +19,11 @@ public class opendoorbutton : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.bt = 1;
+			playerdatas.bt = 1;
 			
-			if(newdatas.bt == 1 && Input.GetKey(KeyCode.B))
+			if(playerdatas.bt == 1 && Input.GetKey(KeyCode.B))
 			{
 				
 			
@@ -44,9 +44,9 @@ public class opendoorbutton : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.bt = 0;
+			playerdatas.bt = 0;
 		}
 	}
 	

@@ -17,11 +17,11 @@ public class opendoorfight : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.ld = 1;
+			playerdatas.ld = 1;
 			
-			if(newdatas.ld == 1 && Input.GetKey(KeyCode.C))
+			if(playerdatas.ld == 1 && Input.GetKey(KeyCode.C))
 			{
 				
 			
@@ -42,9 +42,9 @@ public class opendoorfight : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.ld = 0;
+			playerdatas.ld = 0;
 		}
 	}
 	

@@ -19,11 +19,11 @@ public class opendoorkey : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.kd = 1;
+			playerdatas.kd = 1;
 			
-			if(newdatas.kd == 1 && Input.GetKey(KeyCode.K))
+			if(playerdatas.kd == 1 && Input.GetKey(KeyCode.K))
 			{
 				
 			
@@ -44,9 +44,9 @@ public class opendoorkey : MonoBehaviour {
 		if(other.tag == "Player")
 			
 		{
-			datas newdatas = Playerobj.GetComponent<datas>();
+			datas playerdatas = Playerobj.GetComponent<datas>();
 			
-			newdatas.kd = 0;
+			playerdatas.kd = 0;
 		}
 	}
 	
