@@ -30,12 +30,12 @@ public class arc : MonoBehaviour {
 				
 			MeshRenderer mr = arc1.GetComponent<MeshRenderer>();
 			
-				mr.renderer.enabled = true ;
+				mr.enabled = true ;
 				
 				
 				MeshRenderer mr2 = door1.GetComponent<MeshRenderer>();
 			
-				mr2.renderer.enabled = false ;
+				mr2.enabled = false ;
 			}
 		
 		}
@@ -56,7 +56,7 @@ public class arc : MonoBehaviour {
 			
 			MeshRenderer mr = arc1.GetComponent<MeshRenderer>();
 			
-				mr.renderer.enabled = false ;
+				mr.enabled = false ;
 		}
 	}
 	

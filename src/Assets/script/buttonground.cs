@@ -22,7 +22,7 @@ public class buttonground : MonoBehaviour {
 		
 			MeshRenderer mr = ground1.GetComponent<MeshRenderer>();
 			
-				mr.renderer.enabled = false ;
+				mr.enabled = false ;
 		
 		}
 		

@@ -29,7 +29,7 @@ public class opendoorbutton : MonoBehaviour {
 			
 				MeshRenderer mr = door1.GetComponent<MeshRenderer>();
 			
-				mr.renderer.enabled = false ;
+				mr.enabled = false ;
 			}
 		
 		}

@@ -27,7 +27,7 @@ public class opendoorfight : MonoBehaviour {
 			
 				MeshRenderer mr = door1.GetComponent<MeshRenderer>();
 			
-				mr.renderer.enabled = false ;
+				mr.enabled = false ;
 			}
 		
 		}
